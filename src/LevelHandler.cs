@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelHandler : MonoBehaviour {
+	public GameObject player;
+	public GameObject HudPanel;
+	public GameObject bloodImage;
+}
