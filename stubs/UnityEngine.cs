@@ -90,7 +90,6 @@ namespace UnityEngine {
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
 
-
 		// OnEnable, Start and Update are private: they are found by name.
 		internal void Call (string method) => GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (this, null);
 	}
