@@ -39,7 +39,7 @@ public class ZombieAIWithoutMecanimController : MonoBehaviour {
 
 		lvlHandler = GameObject.Find ("LevelHandler");
 		myPlayer = lvlHandler.GetComponent<LevelHandler> ().player;
-		redBloodImage = lvlHandler.GetComponent<LevelHandler> ().bloodImage;;
+		redBloodImage = lvlHandler.GetComponent<LevelHandler> ().bloodImage;
 		playerHealthObj = myPlayer.GetComponent<PlayerHealth> ();
 	}
 
