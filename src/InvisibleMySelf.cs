@@ -37,9 +37,9 @@ public class InvisibleMySelf : MonoBehaviour {
 	IEnumerator Fade () {
 		// Alpha steps down by 0.1 every 0.05 s, about half a second from opaque to clear.
 		for (float ft = 1f; ft >= 0; ft -= 0.1f) {
-			Color c = blood.GetComponent<Image>().color;
+			Color c = blood.color;
 			c.a = ft;
-			blood.GetComponent<Image>().color = c;
+			blood.color = c;
 			yield return new WaitForSeconds(.05f);
 		}
 	}
