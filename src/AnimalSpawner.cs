@@ -5,10 +5,10 @@ public class AnimalSpawner : MonoBehaviour {
 	public GameObject lvlData;
 	public GameObject[] animals;
 	GameObject[] allPos;
-	int[] arr;
+	int[] pointIndices;
 	void OnEnable () {
 		allPos = GameObject.FindGameObjectsWithTag ("GenPoint");
-		arr = new int[10];
+		pointIndices = new int[10];
 		AssignValuesInArray (10);
 		CreateAnimals (10);
 
@@ -22,8 +22,8 @@ public class AnimalSpawner : MonoBehaviour {
 
 	void CreateAnimals (int currLevel) {
 		// The opening pair spawns at the first two shuffled points.
-		Instantiate (animals [Random.Range (0, animals.Length)], allPos [arr [0]].transform.position, Quaternion.identity);
-		Instantiate (animals [Random.Range (0, animals.Length)], allPos [arr [1]].transform.position, Quaternion.identity);
+		Instantiate (animals [Random.Range (0, animals.Length)], allPos [pointIndices [0]].transform.position, Quaternion.identity);
+		Instantiate (animals [Random.Range (0, animals.Length)], allPos [pointIndices [1]].transform.position, Quaternion.identity);
 	}
 
 	void AssignValuesInArray (int levelNumber) {
@@ -33,13 +33,13 @@ public class AnimalSpawner : MonoBehaviour {
 			int val = Random.Range (0, 11);
 			bool isTaken = false;
 			for (int k = 0; k < levelNumber; k++) {
-				if (arr [k] == val) {
+				if (pointIndices [k] == val) {
 					isTaken = true;
 					break;
 				}
 			}
 			if (!isTaken) {
-				arr [i] = val;
+				pointIndices [i] = val;
 				i++;
 			}
 		}
@@ -49,7 +49,7 @@ public class AnimalSpawner : MonoBehaviour {
 		GameObject[] currEnemyCount = GameObject.FindGameObjectsWithTag ("Enemy");
 		// Adds at most one enemy per second while fewer than six are tagged Enemy.
 		if(currEnemyCount.Length < 6){
-			Instantiate (animals [Random.Range (0, animals.Length)], allPos [arr [Random.Range (0, arr.Length)]].transform.position, Quaternion.identity);
+			Instantiate (animals [Random.Range (0, animals.Length)], allPos [pointIndices [Random.Range (0, pointIndices.Length)]].transform.position, Quaternion.identity);
 		}
 	}
 }
