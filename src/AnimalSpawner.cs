@@ -26,13 +26,13 @@ public class AnimalSpawner : MonoBehaviour {
 		Instantiate (animals [Random.Range (0, animals.Length)], allPos [pointIndices [1]].transform.position, Quaternion.identity);
 	}
 
-	void AssignValuesInArray (int levelNumber) {
+	void AssignValuesInArray (int count) {
 		// The scan covers the whole zero-filled array, so 0 always counts as taken; the ten slots
 		// get 1–10 in random order. allPos needs at least eleven points.
-		for (int i = 0; i < levelNumber;) {
+		for (int i = 0; i < count;) {
 			int val = Random.Range (0, 11);
 			bool isTaken = false;
-			for (int k = 0; k < levelNumber; k++) {
+			for (int k = 0; k < count; k++) {
 				if (pointIndices [k] == val) {
 					isTaken = true;
 					break;
