@@ -46,9 +46,9 @@ public class AnimalSpawner : MonoBehaviour {
 	}
 
 	void GenAnimal () {
-		GameObject[] currEnemyCount = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		// Adds at most one enemy per second while fewer than six are tagged Enemy.
-		if(currEnemyCount.Length < 6){
+		if(enemies.Length < 6){
 			Instantiate (animals [Random.Range (0, animals.Length)], allPos [pointIndices [Random.Range (0, pointIndices.Length)]].transform.position, Quaternion.identity);
 		}
 	}
